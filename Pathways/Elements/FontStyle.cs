@@ -1,0 +1,8 @@
+namespace Pathways.Elements
+{
+    public enum FontStyle
+    {
+        Normal,
+        Italic
+    }
+}

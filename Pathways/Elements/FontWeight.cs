@@ -1,0 +1,8 @@
+namespace Pathways.Elements
+{
+    public enum FontWeight
+    {
+        Normal,
+        Bold
+    }
+}

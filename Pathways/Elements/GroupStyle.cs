@@ -1,0 +1,10 @@
+namespace Pathways.Elements
+{
+    public enum GroupStyle
+    {
+        None,
+        Group,
+        Complex,
+        Pathway
+    }
+}

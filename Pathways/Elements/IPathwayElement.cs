@@ -1,0 +1,9 @@
+namespace Pathways.Elements
+{
+    public interface IPathwayElement
+    {
+        string GraphId { get; }
+
+        Bounds Bounds { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Pathways.Elements
+{
+    public enum LineStyle
+    {
+        Solid,
+        Broken
+    }
+}

@@ -1,0 +1,9 @@
+namespace Pathways.Elements
+{
+    public enum VAlign
+    {
+        Top,
+        Middle,
+        Bottom
+    }
+}
