@@ -7,6 +7,7 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using Pathways.Elements;
 using Pathways.UI.Controls;
+using Pathways.UI.Converters;
 using Point = System.Windows.Point;
 
 namespace Pathways.UI.Builders

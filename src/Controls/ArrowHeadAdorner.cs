@@ -1,4 +1,3 @@
-using Pathways.Elements;
 using System;
 using System.Linq;
 using System.Windows;

@@ -6,6 +6,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using Pathways.Elements;
+using Point = System.Windows.Point;
 
 namespace Pathways.UI.Controls
 {

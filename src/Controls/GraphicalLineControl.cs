@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using Pathways.Elements;
+using Point = System.Windows.Point;
 
 namespace Pathways.UI.Controls
 {

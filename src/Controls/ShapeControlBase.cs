@@ -8,6 +8,8 @@ using System.Windows.Shapes;
 using Pathways.Elements;
 using Pathways.UI.Converters;
 using Point = System.Windows.Point;
+using Shape = System.Windows.Shapes.Shape;
+using Label = System.Windows.Controls.Label;
 using ColorConverter = Pathways.UI.Converters.ColorConverter;
 using FontStyleConverter = Pathways.UI.Converters.FontStyleConverter;
 using FontWeightConverter = Pathways.UI.Converters.FontWeightConverter;
