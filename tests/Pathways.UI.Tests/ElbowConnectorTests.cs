@@ -74,8 +74,9 @@ namespace Pathways.UI.Tests
         [Fact]
         public void RouteLengthFollowsTheRelativeHeight()
         {
-            // North to south: three waypoints when the end is below, one when it is above.
+            // North to south: three waypoints when the end is below or level, one when it is above.
             Assert.Equal(5, Route(At(0, 0, 0, -1), At(100, 100, 0, 1)).Length);
+            Assert.Equal(5, Route(At(0, 0, 0, -1), At(100, 0, 0, 1)).Length);
             Assert.Equal(3, Route(At(0, 100, 0, -1), At(100, 0, 0, 1)).Length);
         }
 
