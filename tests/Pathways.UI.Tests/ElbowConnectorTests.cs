@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Pathways.Elements;
 using Pathways.UI.Builders;
