@@ -57,7 +57,8 @@ namespace Pathways.UI {
 
 			var frameworkElement = builder.Build(child, this);
 			// The element's graph id becomes the hover text for every built visual.
-			frameworkElement.ToolTip = child.GraphId;
+			if (frameworkElement != null)
+				frameworkElement.ToolTip = child.GraphId;
 			return frameworkElement;
 		}
 

@@ -22,7 +22,8 @@ namespace Pathways.UI.Builders
             // cast throw.
             var control = (ShapeControlBase) base.Build(element, services);
             // Data node text is cut to the node box instead of growing past it.
-            control.ClipLabel = true;
+            if (control != null)
+                control.ClipLabel = true;
             return control;
         }
     }

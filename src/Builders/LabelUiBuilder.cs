@@ -13,7 +13,8 @@ namespace Pathways.UI.Builders
         {
             FrameworkElement uiElement = base.Build(element, services);
             // The label may draw past its bounds.
-            uiElement.ClipToBounds = false;
+            if (uiElement != null)
+                uiElement.ClipToBounds = false;
             return uiElement;
         }
     }
