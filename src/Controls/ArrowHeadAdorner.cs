@@ -173,8 +173,7 @@ namespace Pathways.UI.Controls
         private static void TryModifyLastPolyline(Point endAnchor, PathSegment segment)
         {
             if (!(segment is PolyLineSegment polyLineSegment)) return;
-            var point = polyLineSegment.Points.Last();
-            polyLineSegment.Points.Remove(point);
+            polyLineSegment.Points.RemoveAt(polyLineSegment.Points.Count - 1);
             polyLineSegment.Points.Add(endAnchor);
         }
 
@@ -290,10 +289,9 @@ namespace Pathways.UI.Controls
 
         private static double GetScaleFactor(Shape targetPath, Rect bounds, double scaleFactor)
         {
-            // Thickness over height makes the arrowhead as tall as the stroke, and the factor is
-            // then added rather than multiplied; e.g. thickness 2, height 10, factor 1 gives 0.2 +
-            // 1 = 1.2.
-            return (targetPath.StrokeThickness / bounds.Height) + scaleFactor;
+            // Thickness over height makes the arrowhead as tall as the stroke, and the factor then
+            // multiplies that; e.g. thickness 2, height 10, factor 5 gives 0.2 * 5 = 1.
+            return (targetPath.StrokeThickness / bounds.Height) * scaleFactor;
         }
 
         /// <summary>
@@ -331,9 +329,15 @@ namespace Pathways.UI.Controls
             }
 
             // The sample comes from the untransformed geometry, so the child's render transform is
-            // applied to bring it into the same space as the drawn line.
+            // applied to bring it into the same space as the drawn line. The tangent is a direction:
+            // it takes no translation and is made unit length again after any scaling.
             point = drawing.RenderTransform.Transform(point);
-            tangent = drawing.RenderTransform.Transform(tangent);
+            var direction = drawing.RenderTransform.Value.Transform((Vector)tangent);
+            if (direction.Length > 0)
+            {
+                direction.Normalize();
+            }
+            tangent = (Point)direction;
             
             return new Tuple<Point, double>(point, CalculateAngleFromTangentVector(tangent));
         }
