@@ -119,9 +119,11 @@ namespace Pathways.UI.Controls
         private void ReplaceShape(Shape newShape)
         {
             BindingOperations.ClearAllBindings(_shape);
+            int index = Children.IndexOf(_shape);
             Children.Remove(_shape);
             _shape = newShape;
-            Children.Add(_shape);
+            // Put back in the old shape's place, so a label added after it is still drawn on top.
+            Children.Insert(index, _shape);
             ConfigureShape();
         }
         
