@@ -22,9 +22,9 @@ namespace Pathways.UI.Converters {
 		}
 
 		private static bool IsHexColor(string color) {
-			// Accepts one or more hex digits spanning the whole string. The \Z anchor also allows
-			// a single trailing newline.
-			return Regex.IsMatch(color, @"\A\b[0-9a-fA-F]+\b\Z");
+			// Accepts six or more hex digits spanning the whole string; shorter ones are read as a
+			// name. The \Z anchor also allows a single trailing newline.
+			return Regex.IsMatch(color, @"\A\b[0-9a-fA-F]{6,}\b\Z");
 		}
 
 		private static Color ConvertFromHexColor(string color) {
