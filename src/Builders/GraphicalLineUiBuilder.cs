@@ -61,8 +61,8 @@ namespace Pathways.UI.Builders
 
             Point middlePoint;
             // GetPointAtFractionLength throws ArgumentException for some geometries; then the
-            // centre of the bounds is used instead. That fallback point is in canvas coordinates,
-            // not local ones.
+            // centre of the bounds is used instead, shifted by the same transform into local
+            // coordinates.
             try
             {
                 Point tangent;
@@ -70,7 +70,7 @@ namespace Pathways.UI.Builders
             }
             catch (ArgumentException)
             {
-                middlePoint = GetCenter(element.Bounds);
+                middlePoint = pathGeometry.Transform.Transform(GetCenter(element.Bounds));
             }
 
             // The returned element is either the bare path or an adorner wrapping it.

@@ -37,7 +37,7 @@ namespace Pathways.UI.Converters {
 
 		public object ConvertBack(object value, Type targetType, object parameter,
 			CultureInfo culture) {
-			return ((double) value).ToString(CultureInfo.InvariantCulture);
+			return ((double) value * (Math.PI / 180.0)).ToString(CultureInfo.InvariantCulture);
 		}
 	}
 }
